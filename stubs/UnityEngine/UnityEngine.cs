@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: not Unity, only the members this project's scripts call.
+// Stand-in for the Unity engine: not Unity, only the members this project's scripts call and what a host needs to run a scene.
 using System;
 using System.Collections.Generic;
 using System.Linq;
