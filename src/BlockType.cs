@@ -237,13 +237,13 @@ public static class BlockType
         return true;
     }
 
-    // Parameter order: 0 Top, 1 TopRight, 2 Right, 3 BottomRight etc.
+    // Parameter order: 0 TopLeft, 1 Top, 2 TopRight, 3 Left, 4 Right, 5 BottomLeft, 6 Bottom, 7 BottomRight, as the masks are laid out.
 
     /// <summary>
     /// Compare the specified boolean array with a mask.
     /// </summary>
     /// <returns><c>true</c>, if value is equal to the mask, <c>false</c> otherwise.</returns>
-    /// <param name="value">Value array in order of 0 Top, 1 TopRight, 2 Right, 3 BottomRight etc.</param>
+    /// <param name="value">Value array in order of 0 TopLeft, 1 Top, 2 TopRight, 3 Left, 4 Right, 5 BottomLeft, 6 Bottom, 7 BottomRight, as the masks are laid out.</param>
     /// <param name="mask">Mask, same as for the value boolean array.</param>
     public static bool Compare(bool[] value, byte[] mask)
     {
